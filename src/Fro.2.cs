@@ -306,7 +306,7 @@ namespace SF21
 		private string Change_Image(int R_NO, int AC_NO)
 		{
 			string comname = Com_Info[R_NO, AC_NO].Command_Name;
-			string path = Application.StartupPath + "\\Img\\Icon\\Fro\\ZU\\Color\\";
+			string path = System.IO.Path.Combine(Application.StartupPath, "Img", "Icon", "Fro", "ZU", "Color") + System.IO.Path.DirectorySeparatorChar;
 			if (comname == "start")
 			{
 				return path + "start.gif";
@@ -347,6 +347,231 @@ namespace SF21
 				}
 			}
 			return -1;
+		}
+
+		//パラメータ追加(Command_Kind_ComboとOK_Buttonの間、OK_Button_Clickが読む)
+		private void Create_Parameter(int No)
+		{
+			string comname = Com_Info[Access_Routine, No].Command_Name;
+			string para = Com_Info[Access_Routine, No].Para;
+			MyFunction myFunction = new MyFunction();
+			int count = myFunction.Get_Para_Count(this.Get_ComNo(comname), Command_Kind_Combo.SelectedIndex);
+
+			if (comname == "full_conti" && Command_Kind_Combo.SelectedIndex == 0)
+			{
+				ComboBox Color_Combo = new ComboBox();
+				Color_Combo.Name = "Color_Combo";
+				Color_Combo.DropDownStyle = ComboBoxStyle.DropDownList;
+				Color_Combo.Location = new Point(3, 425);
+				Color_Combo.Size = new Size(100, 20);
+				Color_Combo.Items.AddRange(new object[] { "赤", "緑", "青", "黄", "紫", "水色" });
+				Color_Combo.SelectedIndex = Array.IndexOf(new string[] { "0", "1", "2", "3", "4", "5" }, MyFunction.CutData(para, 2, ','));
+				Panel Color_Panel = new Panel();
+				Color_Panel.Name = "Color_Panel";
+				Color_Panel.Location = new Point(110, 425);
+				Color_Panel.Size = new Size(40, 20);
+				Color_Panel.BackColor = MyFunction.Get_ColorName(MyFunction.CutData(para, 2, ','));
+				Color_Combo.SelectedIndexChanged += (sender, e) =>
+				{
+					if (Color_Combo.SelectedIndex != -1)
+					{
+						Color_Panel.BackColor = MyFunction.Get_ColorName(Color_Combo.SelectedIndex.ToString());
+					}
+				};
+				Command_Panel.Controls.Add(Color_Combo);
+				Command_Panel.Controls.Add(Color_Panel);
+				return;
+			}
+			//音プログラム再生はパラメータなし
+			if (comname == "sound")
+			{
+				return;
+			}
+
+			for (int i = 0; i < count; i++)
+			{
+				//時間は0.25秒単位、タイマーは秒、繰り返しは回
+				string name = "時間";
+				string unit = "秒";
+				double scale = 0.25;
+				int min = 1;
+				int max = 255;
+				if (comname == "full_time" && i < 3)
+				{
+					name = new string[] { "赤(R)", "緑(G)", "青(B)" }[i];
+					unit = "";
+					scale = 1;
+					min = 0;
+				}
+				else if (comname == "timer")
+				{
+					scale = 1;
+				}
+				else if (comname == "loop")
+				{
+					name = "回数";
+					unit = "回";
+					scale = 1;
+				}
+				else if (comname == "routine")
+				{
+					name = "サブルーチン";
+					unit = "";
+					scale = 1;
+					max = 4;
+				}
+
+				Label Para_Label = new Label();
+				Para_Label.Name = "Para_Label" + i.ToString();
+				Para_Label.Text = name;
+				Para_Label.Location = new Point(3, 420 + i * 55);
+				Para_Label.Size = new Size(90, 15);
+				Label Value_Label = new Label();
+				Value_Label.Name = "Para_Label" + (i + 4).ToString();
+				Value_Label.Location = new Point(95, 420 + i * 55);
+				Value_Label.Size = new Size(55, 15);
+				TrackBar Para_TrackBar = new TrackBar();
+				Para_TrackBar.Name = "Para_TrackBar" + i.ToString();
+				Para_TrackBar.Location = new Point(3, 435 + i * 55);
+				Para_TrackBar.Size = new Size(150, 30);
+				Para_TrackBar.TickStyle = TickStyle.None;
+				Para_TrackBar.Minimum = min;
+				Para_TrackBar.Maximum = max;
+				int value;
+				int.TryParse(MyFunction.CutData(para, i + 2, ','), out value);
+				Para_TrackBar.Value = Math.Max(min, Math.Min(max, value));
+				Value_Label.Text = (Para_TrackBar.Value * scale).ToString() + unit;
+				Para_TrackBar.ValueChanged += (sender, e) => Value_Label.Text = (Para_TrackBar.Value * scale).ToString() + unit;
+				Command_Panel.Controls.Add(Para_Label);
+				Command_Panel.Controls.Add(Value_Label);
+				Command_Panel.Controls.Add(Para_TrackBar);
+
+				if (comname == "routine")
+				{
+					//サブルーチンのタイトル
+					TextBox Para_Edit2 = new TextBox();
+					Para_Edit2.Name = "Para_Edit2";
+					Para_Edit2.Location = new Point(3, 475);
+					Para_Edit2.Size = new Size(150, 20);
+					Para_Edit2.Text = MyConst.SubTitle[Para_TrackBar.Value - 1];
+					Para_TrackBar.ValueChanged += (sender, e) => Para_Edit2.Text = MyConst.SubTitle[Para_TrackBar.Value - 1];
+					Command_Panel.Controls.Add(Para_Edit2);
+				}
+			}
+		}
+
+		//DropPanelにAccess_Routineのコマンドを作成
+		private void Drop_Image_Create()
+		{
+			for (int i = 0; i < Max_Command_No; i++)
+			{
+				if (String.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name))
+				{
+					continue;
+				}
+				Drop_Image[i] = new PictureBox();
+				Drop_Image[i].Name = "Drop_Image" + i.ToString();
+				Drop_Image[i].Location = new Point(Com_Info[Access_Routine, i].x, Com_Info[Access_Routine, i].y);
+				Drop_Image[i].Size = new Size(graphic_width, graphic_height);
+				Drop_Image[i].AllowDrop = true;
+				Drop_Image[i].MouseDown += new MouseEventHandler(this.Drop_ImageMouseDown);
+				Drop_Image[i].MouseMove += new MouseEventHandler(this.Drop_ImageMouseMove);
+				Drop_Image[i].MouseUp += new MouseEventHandler(this.Drop_ImageMouseUp);
+				Drop_Image[i].Click += new EventHandler(this.Drop_Image_Click);
+				Drop_Image[i].DragEnter += new DragEventHandler(this.Drop_DragEnter);
+				Drop_Image[i].DragDrop += new DragEventHandler(this.Drop_ImageDragDrop);
+				DropPanel.Controls.Add(Drop_Image[i]);
+				Zukei_Output(i);
+
+				//色満入れ
+				string[] paras = Com_Info[Access_Routine, i].Para.Split(new char[] { ',' });
+				if (Com_Info[Access_Routine, i].Command_Name == "full_time")
+				{
+					if (paras[1] == "0" && paras[2] == "0" && paras[3] == "0")
+					{
+						Drop_Image[i].BackColor = Color.FromArgb(128, 128, 128);
+					}
+					else
+					{
+						Drop_Image[i].BackColor = Color.FromArgb(int.Parse(paras[1]), int.Parse(paras[2]), int.Parse(paras[3]));
+					}
+				}
+				else if (Com_Info[Access_Routine, i].Command_Name == "full_conti")
+				{
+					Drop_Image[i].BackColor = (paras[0] == "1") ? Color.FromArgb(128, 128, 128) : MyFunction.Get_ColorName(paras[1]);
+				}
+			}
+		}
+
+		//DropPanelのコマンドを全て削除
+		private void Drop_Image_Dispose()
+		{
+			for (int i = 0; i < Max_Command_No; i++)
+			{
+				if (Drop_Image[i] != null)
+				{
+					Drop_Image[i].Dispose();
+					Drop_Image[i] = null;
+				}
+			}
+		}
+
+		//ドロップしたコマンドのパラメータ初期値
+		private string Get_DropPara(string No)
+		{
+			if (No == "0" || No == "1")
+			{
+				return "0,0,0,0,0,0";
+			}
+			else if (No == "2")
+			{
+				return "0,255,255,255,4,0";
+			}
+			return "0,1,0,0,0,0";
+		}
+
+		//コマンドを座標へ置き直し、矢印を描き直す
+		private void Re_Paint()
+		{
+			for (int i = 0; i < Max_Command_No; i++)
+			{
+				if (Drop_Image[i] != null && !String.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name))
+				{
+					Drop_Image[i].Location = new Point(Com_Info[Access_Routine, i].x, Com_Info[Access_Routine, i].y);
+				}
+			}
+			DropPanel.Refresh();
+		}
+
+		//矢印描画（Next_Noは下中央から、Next_No2は右中央から次の上中央へ）
+		private void DropPanel_Paint(object sender, PaintEventArgs e)
+		{
+			Pen pen = new Pen(Color.Black, 2);
+			pen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
+			for (int i = 0; i < Max_Command_No; i++)
+			{
+				if (String.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name))
+				{
+					continue;
+				}
+				int x = Com_Info[Access_Routine, i].x;
+				int y = Com_Info[Access_Routine, i].y;
+				if (!String.IsNullOrEmpty(Com_Info[Access_Routine, i].Next_No))
+				{
+					int n = int.Parse(Com_Info[Access_Routine, i].Next_No);
+					e.Graphics.DrawLine(pen, x + graphic_width / 2, y + graphic_height, Com_Info[Access_Routine, n].x + graphic_width / 2, Com_Info[Access_Routine, n].y);
+				}
+				if (!String.IsNullOrEmpty(Com_Info[Access_Routine, i].Next_No2))
+				{
+					int n = int.Parse(Com_Info[Access_Routine, i].Next_No2);
+					e.Graphics.DrawLine(pen, x + graphic_width, y + graphic_height / 2, Com_Info[Access_Routine, n].x + graphic_width / 2, Com_Info[Access_Routine, n].y);
+				}
+			}
+			if ((isLineStart || isLineStart2) && isLineEnd)
+			{
+				e.Graphics.DrawLine(pen, startX, startY, endX, endY);
+			}
+			pen.Dispose();
 		}
 
 		#endregion
@@ -934,6 +1159,40 @@ namespace SF21
 			// -1.
 			return 10; //-1になるときの保険
 		}
+
+		//パレットからドラッグ開始
+		private void Palette_MouseDown(object sender, MouseEventArgs e)
+		{
+			Drag_No = (string)(sender as Control).Tag;
+			(sender as Control).DoDragDrop(Drag_No, DragDropEffects.Copy);
+		}
+
+		private void Drop_DragEnter(object sender, DragEventArgs e)
+		{
+			e.Effect = DragDropEffects.Copy;
+		}
+
+		//DropPanelの空き場所へのドロップ（新しいコマンドを置く）
+		private void DropPanel_DragDrop(object sender, DragEventArgs e)
+		{
+			// start takes slot 0 while it is empty; a subroutine call jumps to slot 0 of its routine.
+			int No = (Drag_No == "0" && String.IsNullOrEmpty(Com_Info[Access_Routine, 0].Command_Name)) ? 0 : Get_Image_No(Access_Routine);
+			if (No == -1)
+			{
+				MessageBox.Show("これ以上命令を置くことができません。", "エラー", MessageBoxButtons.OK);
+				return;
+			}
+			Point p = DropPanel.PointToClient(new Point(e.X, e.Y));
+			Com_Info[Access_Routine, No].No = No;
+			Com_Info[Access_Routine, No].Command_Name = Get_ComName(Drag_No);
+			Com_Info[Access_Routine, No].x = p.X;
+			Com_Info[Access_Routine, No].y = p.Y;
+			Com_Info[Access_Routine, No].Para = Get_DropPara(Drag_No);
+			Drop_Image_Dispose();
+			Drop_Image_Create();
+			Re_Paint();
+		}
+
 		#endregion
 
 		#region 各種マウスイベント
@@ -1106,6 +1365,38 @@ namespace SF21
 				}
 			}
 		}
+
+		//Before_NoにNoが含まれていればtrue
+		private bool Check_Before_No(string Before_No, string No)
+		{
+			return Array.IndexOf(Before_No.Split(new char[] { ',' }), No) != -1;
+		}
+
+		//アンドゥリストは最新100件まで
+		private void UndoList_Adjust()
+		{
+			while (Undo_List.Count > 100)
+			{
+				Undo_List.RemoveAt(0);
+			}
+		}
+
+		//ルーチン切替
+		private void Routine_Combo_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (Delete_Compornent_No != -1)
+			{
+				Dispose_Parameter();
+				Dispose_Combo();
+				Delete_Compornent_No = -1;
+			}
+			Click_No.Clear();
+			Access_Routine = Routine_Combo.SelectedIndex;
+			Drop_Image_Dispose();
+			Drop_Image_Create();
+			Re_Paint();
+		}
+
 		#endregion
 	}
 }

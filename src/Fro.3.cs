@@ -528,6 +528,18 @@ namespace SF21
       }
     }
 
+    //実行中パネルを閉じる
+    private void PlayCloseBtn_Click(object sender, EventArgs e)
+    {
+      this.Playpanel.Visible = false;
+      this.Jikko_Flag = false;
+      this.Jikko_MainRoutine_Flag = false;
+      this.プログラム転送ToolStripMenuItem.Enabled = true;
+      this.プログラム実行ToolStripMenuItem.Enabled = true;
+      this.SendBtn.Enabled = true;
+      this.Playbtn.Enabled = true;
+    }
+
     private void Fro_FormClosing(object sender, FormClosingEventArgs e)
     {
       // No prompt when nothing is placed, when the program matches the last copy saved to
@@ -646,6 +658,30 @@ namespace SF21
       {
         MessageBox.Show("ファイルの書き込みに失敗しました。", "エラー");
       }
+    }
+
+    //共有リスト（エラーがあれば空、ファイルはNGになる）：1行に1コマンド「ルーチン-No-名前-x-y-Before-Next-Next2-Para」
+    private List<string> Create_Share_List()
+    {
+      List<string> stringList = new List<string>();
+      if (this.Get_Error_St() != "0")
+        return stringList;
+      for (int rNo = 0; rNo < 5; ++rNo)
+      {
+        for (int index = 0; index < Max_Command_No; ++index)
+        {
+          if (!string.IsNullOrEmpty(this.Com_Info[rNo, index].Command_Name))
+            stringList.Add(rNo.ToString() + "-" + this.Com_Info[rNo, index].No.ToString() +
+                           "-" + this.Com_Info[rNo, index].Command_Name +
+                           "-" + this.Com_Info[rNo, index].x.ToString() +
+                           "-" + this.Com_Info[rNo, index].y.ToString() +
+                           "-" + this.Com_Info[rNo, index].Before_No +
+                           "-" + this.Com_Info[rNo, index].Next_No +
+                           "-" + this.Com_Info[rNo, index].Next_No2 +
+                           "-" + this.Com_Info[rNo, index].Para);
+        }
+      }
+      return stringList;
     }
 
     /// <summary>
@@ -880,6 +916,29 @@ namespace SF21
         this.Read_OKFile(strArray);
       else
         MessageBox.Show("このファイルは構文が間違っている為開けません。ファイルを作成したステップで開いて下さい。", "エラー");
+    }
+
+    //共有リストだけのファイルを読む（1行目から最初のレポート行の前まで）
+    private void Read_OKFile(string[] strArray)
+    {
+      for (int index1 = 1; index1 < strArray.Length && strArray[index1].IndexOf("=") == -1; ++index1)
+      {
+        string[] strArray1 = strArray[index1].Split('-');
+        int rNo = int.Parse(strArray1[0]);
+        int index2 = int.Parse(strArray1[1]);
+        this.Com_Info[rNo, index2].No = index2;
+        this.Com_Info[rNo, index2].Command_Name = strArray1[2];
+        this.Com_Info[rNo, index2].x = int.Parse(strArray1[3]);
+        this.Com_Info[rNo, index2].y = int.Parse(strArray1[4]);
+        this.Com_Info[rNo, index2].Before_No = strArray1[5];
+        this.Com_Info[rNo, index2].Next_No = strArray1[6];
+        this.Com_Info[rNo, index2].Next_No2 = strArray1[7];
+        this.Com_Info[rNo, index2].Para = strArray1[8];
+      }
+      this.panel1.AutoScrollPosition = new Point(0, 0);
+      this.Drop_Image_Create();
+      this.Re_Paint();
+      this.Click_No.Clear();
     }
   }
 }

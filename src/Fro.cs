@@ -5,6 +5,28 @@ namespace SF21
 {
     public partial class Fro : Form
     {
+        //パレットの表示名（Drag_No "0"〜"12"の順）
+        private static readonly string[] Palette_Name = { "開始", "終了", "フルカラーLED(時間)", "フルカラーLED(連続)",
+            "フルカラーランダム", "音", "動作停止(タイマー)", "SW待ち", "条件分岐(SW)", "繰り返し", "サブルーチン",
+            "信号機(時間)", "信号機(連続)" };
+
+        public Fro()
+        {
+            InitializeComponent();
+            for (int i = 0; i < Palette_Name.Length; i++)
+            {
+                Button palette = new Button();
+                palette.Text = Palette_Name[i];
+                palette.Tag = i.ToString();
+                palette.Location = new System.Drawing.Point(3, 32 + i * 27);
+                palette.Size = new System.Drawing.Size(150, 25);
+                palette.MouseDown += new MouseEventHandler(this.Palette_MouseDown);
+                this.Command_Panel.Controls.Add(palette);
+            }
+            this.Text = this.Form_Title;
+            this.Routine_Combo.SelectedIndex = 0;
+        }
+
         /// <summary>
         /// Sums the encoded size of every programmed command across the five days. Slots with a
         /// null or empty Command_Name count as zero bytes, so gaps in a day's list are allowed.

@@ -25,6 +25,7 @@ namespace SF21
             this.Menupicture9 = new System.Windows.Forms.PictureBox();
             this.Menupicture10 = new System.Windows.Forms.PictureBox();
             this.Menupicture4 = new System.Windows.Forms.PictureBox();
+            this.pictureBox10 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture8)).BeginInit();
@@ -34,6 +35,7 @@ namespace SF21
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture9)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture10)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox10)).BeginInit();
             this.SuspendLayout();
             // 
             // Menupicture1
@@ -144,6 +146,18 @@ namespace SF21
             this.Menupicture4.TabStop = false;
             this.Menupicture4.Click += new System.EventHandler(this.Menupicture1_Click);
             // 
+            // pictureBox10
+            // 
+            this.pictureBox10.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureBox10.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox10.Image")));
+            this.pictureBox10.Location = new System.Drawing.Point(420, 397);
+            this.pictureBox10.Name = "pictureBox10";
+            this.pictureBox10.Size = new System.Drawing.Size(100, 71);
+            this.pictureBox10.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox10.TabIndex = 30;
+            this.pictureBox10.TabStop = false;
+            this.pictureBox10.Click += new System.EventHandler(this.pictureBox10_Click);
+            // 
             // Menu
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -152,6 +166,7 @@ namespace SF21
             this.Controls.Add(this.pictureBox8);
             this.Controls.Add(this.blockbtn);
             this.Controls.Add(this.Menupicture8);
+            this.Controls.Add(this.pictureBox10);
             this.Controls.Add(this.Menupicture2);
             this.Controls.Add(this.Menupicture1);
             this.Controls.Add(this.Menupicture10);
@@ -175,6 +190,7 @@ namespace SF21
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture9)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture10)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Menupicture4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox10)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -189,5 +205,6 @@ namespace SF21
         private System.Windows.Forms.PictureBox Menupicture9;
         private System.Windows.Forms.PictureBox Menupicture10;
         private System.Windows.Forms.PictureBox Menupicture4;
+        private System.Windows.Forms.PictureBox pictureBox10;
     }
 }
