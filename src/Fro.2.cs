@@ -474,6 +474,7 @@ namespace SF21
 				Drop_Image[i].Location = new Point(Com_Info[Access_Routine, i].x, Com_Info[Access_Routine, i].y);
 				Drop_Image[i].Size = new Size(graphic_width, graphic_height);
 				Drop_Image[i].AllowDrop = true;
+				Drop_Image[i].BorderStyle = BorderStyle.FixedSingle;
 				Drop_Image[i].MouseDown += new MouseEventHandler(this.Drop_ImageMouseDown);
 				Drop_Image[i].MouseMove += new MouseEventHandler(this.Drop_ImageMouseMove);
 				Drop_Image[i].MouseUp += new MouseEventHandler(this.Drop_ImageMouseUp);
