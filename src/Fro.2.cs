@@ -460,12 +460,12 @@ namespace SF21
 			}
 		}
 
-		//DropPanelにAccess_Routineのコマンドを作成
+		//DropPanelにAccess_Routineのコマンドを作成（作成済みのものはそのまま）
 		private void Drop_Image_Create()
 		{
 			for (int i = 0; i < Max_Command_No; i++)
 			{
-				if (String.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name))
+				if (String.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name) || Drop_Image[i] != null)
 				{
 					continue;
 				}
@@ -1189,7 +1189,6 @@ namespace SF21
 			Com_Info[Access_Routine, No].x = p.X;
 			Com_Info[Access_Routine, No].y = p.Y;
 			Com_Info[Access_Routine, No].Para = Get_DropPara(Drag_No);
-			Drop_Image_Dispose();
 			Drop_Image_Create();
 			Re_Paint();
 		}
