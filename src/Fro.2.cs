@@ -1189,6 +1189,8 @@ namespace SF21
 			Com_Info[Access_Routine, No].x = p.X;
 			Com_Info[Access_Routine, No].y = p.Y;
 			Com_Info[Access_Routine, No].Para = Get_DropPara(Drag_No);
+			Undo_List.Add("1=" + No);
+			UndoList_Adjust();
 			Drop_Image_Create();
 			Re_Paint();
 		}

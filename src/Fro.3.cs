@@ -542,6 +542,7 @@ namespace SF21
 
     private void Fro_FormClosing(object sender, FormClosingEventArgs e)
     {
+      this.Create_Save_List();
       // No prompt when nothing is placed, when the program matches the last copy saved to
       // savefile.sf21, or when MyConst.Change_Step is set.
       if (this.Get_Com_Count() <= 0 || this.Check_SaveFile(this.Save_List) || MyConst.Change_Step)

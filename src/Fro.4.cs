@@ -58,7 +58,7 @@ namespace SF21
         private string ModelName = "SF-21";
         private MyDevice device = new MyDevice();
         public int Step_Mode;
-        public bool Change_Step;
+        public bool Change_Step { get { return MyConst.Change_Step; } set { MyConst.Change_Step = value; } }
         //Create_Comboで作成
         private ComboBox Command_Kind_Combo;
         private Button OK_Button;

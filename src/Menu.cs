@@ -44,8 +44,6 @@ namespace SF21
 
             if (Name == "Menupicture1")
             {//(DD)精密画像認識画像ボタン (1)
-                // The menu is hidden before ShowDialog blocks, and nothing here shows it again
-                // when the dialog closes.
                 this.Visible = false;
                 DD Formtemp = new DD();
                 Formtemp.Step_Mode = 0;
@@ -89,7 +87,7 @@ namespace SF21
                 Formtemp.StartPosition = FormStartPosition.CenterScreen;
                 Formtemp.ShowDialog();
             }
-
+            this.Visible = true;
         }
 
 

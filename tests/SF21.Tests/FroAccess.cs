@@ -40,7 +40,7 @@ namespace SF21.Tests
             return info.GetType().GetField(field).GetValue(info);
         }
 
-        // Writes one Com_Info entry: name, Next_No, Next_No2, Para (Before_No as the links imply).
+        // Writes one Com_Info entry: name, Next_No, Next_No2, Para (Before_No is left as it was).
         public static void Put(this Fro fro, int routine, int slot, string name, string next, string next2, string para)
         {
             Array infos = fro.Get<Array>("Com_Info");

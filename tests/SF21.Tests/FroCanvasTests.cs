@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -21,11 +22,29 @@ namespace SF21.Tests
                 Assert.Equal(200, fro.Info(0, 1, "y"));
                 Assert.Equal("start", fro.Info(0, 0, "Command_Name"));
                 Assert.Equal("0,0,0,0,0,0", fro.Info(0, 0, "Para"));
+                Assert.Equal("1=0", fro.Get<List<string>>("Undo_List").Last());
                 // a second start no longer fits slot 0
                 fro.Drop("0", 300, 50);
                 Assert.Equal("start", fro.Info(0, 2, "Command_Name"));
                 Assert.Equal(new[] { "Drop_Image0", "Drop_Image1", "Drop_Image2" },
                     fro.Get<Panel>("DropPanel").Controls.Cast<Control>().Select(c => c.Name).OrderBy(n => n).ToArray());
+            }
+        }
+
+        [Fact]
+        public void A_palette_item_dropped_on_a_block_replaces_its_command_and_resets_its_Para()
+        {
+            using (Fro fro = new Fro())
+            {
+                fro.Drop("0", 100, 0);
+                fro.Drop("8", 100, 100);
+                fro.Drop("7", 300, 200);
+                fro.Put(0, 1, "if", "", "2", "0,5,0,0,0,0");
+                fro.Set("Drag_No", "2");
+                FroAccess.Raise(fro.Block(1), "OnDragDrop", new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal("full_time", fro.Info(0, 1, "Command_Name"));
+                Assert.Equal("0,255,255,255,4,0", fro.Info(0, 1, "Para"));
+                Assert.Null(fro.Info(0, 1, "Next_No2"));
             }
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SF21.Tests
@@ -66,14 +67,20 @@ namespace SF21.Tests
                     Assert.Equal(list, File.ReadAllLines(path, Encoding.Default));
                     Assert.True((bool)fro.Call("Check_SaveFile", list));
                     Assert.EndsWith(path, fro.Text);
+                    // closing compares the program as it is now; Change_Step lets it close unasked
                     fro.Put(0, 1, "wait", "", "", "0,1,0,0,0,0");
-                    fro.Call("Create_Save_List");
+                    fro.Change_Step = true;
+                    Assert.True(MyConst.Change_Step);
+                    FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    fro.Call("Fro_FormClosing", fro, closing);
+                    Assert.False(closing.Cancel);
                     Assert.False((bool)fro.Call("Check_SaveFile", fro.Get<List<string>>("Save_List")));
                 }
             }
             finally
             {
                 File.Delete(path);
+                MyConst.Change_Step = false;
             }
         }
 
@@ -121,17 +128,35 @@ namespace SF21.Tests
             }
         }
 
-        [Theory]
-        [InlineData("default")]
-        [InlineData("demo1")]
-        [InlineData("demo2")]
-        [InlineData("demo3")]
-        public void Each_shipped_program_opens_and_passes_the_check(string name)
+        static string[] Names(Fro fro, int routine)
+        {
+            return Enumerable.Range(0, 50).Select(n => (string)fro.Info(routine, n, "Command_Name")).Where(n => !string.IsNullOrEmpty(n)).ToArray();
+        }
+
+        [Fact]
+        public void Each_demo_menu_item_opens_its_own_program()
         {
             using (Fro fro = new Fro())
             {
-                fro.Call("Read_File", FroAccess.Demo(name));
-                Assert.Equal("start", fro.Info(0, 0, "Command_Name"));
+                fro.Get<ToolStripMenuItem>("デモ１ToolStripMenuItem").PerformClick();
+                Assert.EndsWith("demo1(フロー).sf21", fro.Text);
+                Assert.Contains("full_time", Names(fro, 0));
+                Assert.DoesNotContain("loop", Names(fro, 0));
+
+                fro.Get<ToolStripMenuItem>("デモ2ToolStripMenuItem").PerformClick();
+                Assert.EndsWith("demo2(フロー).sf21", fro.Text);
+                Assert.Contains("loop", Names(fro, 0));
+
+                fro.Get<ToolStripMenuItem>("デモ3ToolStripMenuItem").PerformClick();
+                Assert.EndsWith("demo3(フロー).sf21", fro.Text);
+                Assert.Contains("if", Names(fro, 0));
+                Assert.Contains("routine", Names(fro, 0));
+                Assert.NotEmpty(Names(fro, 1));
+
+                fro.Get<ToolStripMenuItem>("初期プログラムToolStripMenuItem").PerformClick();
+                Assert.EndsWith("default(フロー).sf21", fro.Text);
+                Assert.Equal(new[] { "start", "end" }, Names(fro, 0));
+                Assert.Equal("1", fro.Info(0, 0, "Next_No"));
                 Assert.Equal("0", fro.Call("Get_Error_St"));
             }
         }

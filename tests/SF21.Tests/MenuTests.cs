@@ -12,6 +12,8 @@ namespace SF21.Tests
         [Fact]
         public void Menu_Load_creates_the_temp_folder_and_puts_the_version_on_the_background()
         {
+            if (Directory.Exists(MyFunction.Base_Folder_Name()))
+                Directory.Delete(MyFunction.Base_Folder_Name(), true);
             using (SF21.Menu menu = new SF21.Menu())
             {
                 menu.Show();
