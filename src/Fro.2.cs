@@ -106,7 +106,9 @@ namespace SF21
 		private void Zukei_Output(int cNo)
 		{
 			Bitmap yImg = new Bitmap(graphic_width, graphic_height);
+			Image oldImg = Drop_Image[cNo].Image;
 			Drop_Image[cNo].Image = yImg;
+			if (oldImg != null) { oldImg.Dispose(); }
 			Graphics gg = Graphics.FromImage(Drop_Image[cNo].Image);
 			// The block image is loaded from disk per command name (see Change_Image); a missing
 			// gif makes Image.FromFile throw.
@@ -143,7 +145,7 @@ namespace SF21
 				s = s.Replace("  ", "\r\n");
 				gg.DrawString(s, objFont, Brushes.Black, rectfDest, strFormat);
 			}
-
+			gg.Dispose();
 		}
 
 		//Com_Detail
@@ -808,11 +810,11 @@ namespace SF21
 				string beforeNo = "";
 
 				// The first non-empty block whose rectangle strictly contains the release point
-				// becomes the target. Empty slots are skipped. Dropping on "start" cancels the
-				// link with no undo entry.
+				// becomes the target. Empty slots and the block itself are skipped. Dropping on
+				// "start" cancels the link with no undo entry.
 				for (int j = 0; j < Max_Command_No; j++)
 				{
-					if (String.IsNullOrEmpty(Com_Info[Access_Routine, j].Command_Name))
+					if (String.IsNullOrEmpty(Com_Info[Access_Routine, j].Command_Name) || j == Access_Image_No)
 					{
 
 					}
@@ -894,7 +896,7 @@ namespace SF21
 
 				for (int j = 0; j < Max_Command_No; j++)
 				{
-					if (String.IsNullOrEmpty(Com_Info[Access_Routine, j].Command_Name))
+					if (String.IsNullOrEmpty(Com_Info[Access_Routine, j].Command_Name) || j == Access_Image_No)
 					{
 
 					}
@@ -993,8 +995,13 @@ namespace SF21
 			//IF以外にIfからかわる場合は次を出さないようにする
 			if ((Com_Info[Access_Routine, Access_Image_No].Command_Name == "if") && (comname != "if"))
 			{
-				// A block that stops being "if" loses its second branch. The stale index is left
-				// in the target's Before_No.
+				// A block that stops being "if" loses its second branch, and its index leaves that
+				// target's Before_No unless the first branch goes there too.
+				string n2 = Com_Info[Access_Routine, Access_Image_No].Next_No2;
+				if (!String.IsNullOrEmpty(n2) && n2 != Com_Info[Access_Routine, Access_Image_No].Next_No)
+				{
+					Com_Info[Access_Routine, int.Parse(n2)].Before_No = String.Join(",", Array.FindAll(Com_Info[Access_Routine, int.Parse(n2)].Before_No.Split(new char[] { ',' }), a => a != Access_Image_No.ToString()));
+				}
 				Com_Info[Access_Routine, Access_Image_No].Next_No2 = null;
 			}
 			Com_Info[Access_Routine, Access_Image_No].Command_Name = comname;

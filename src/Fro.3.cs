@@ -97,8 +97,8 @@ namespace SF21
           {
             string[] strArray = this.Com_Info[rNo, num4].Para.Split(',');
             // A routine call queues its routine number (second parameter) so Get_Error_St checks
-            // that routine as well.
-            if (this.Com_Info[rNo, num4].Command_Name == "routine")
+            // that routine as well, once, even when routines call themselves or each other.
+            if (this.Com_Info[rNo, num4].Command_Name == "routine" && !this.SubRoutineList.Contains(strArray[1]))
               this.SubRoutineList.Add(strArray[1]);
             //繰り返し
             if (this.Com_Info[rNo, num4].Command_Name == "loop")
@@ -254,6 +254,13 @@ namespace SF21
       }
       catch
       {
+        this.SendPanel.Visible = false;
+        this.progressBar1.Visible = false;
+        this.プログラム転送ToolStripMenuItem.Enabled = true;
+        this.プログラム実行ToolStripMenuItem.Enabled = true;
+        this.SendBtn.Enabled = true;
+        this.Playbtn.Enabled = true;
+        MessageBox.Show("プログラムの転送に失敗しました。", "エラー", MessageBoxButtons.OK);
       }
     }
 
@@ -373,7 +380,7 @@ namespace SF21
             }
           }
         }
-        // 240 and 250 frame the program. The saved SEND section strips them again.
+        // 240 and 250 frame the program. The saved SEND section leaves out these two frame values.
         stringList.Insert(0, "240");
         stringList.Add("250");
         if (stringList.Count != 0)
@@ -426,9 +433,9 @@ namespace SF21
       this.SubRoutineList.Clear();
       this.SubRoutineList.Add("0");
       string str1 = "";
-      while (this.SubRoutineList.Count > 0)
+      for (int index = 0; index < this.SubRoutineList.Count; ++index)
       {
-        str1 = this.Program_Check(int.Parse(this.SubRoutineList[0]));
+        str1 = this.Program_Check(int.Parse(this.SubRoutineList[index]));
         if (str1 == "-1")
           return "プログラムがきちんと結ばれておりません。プログラムを確認して下さい。";
         if (str1 == "-2")
@@ -437,7 +444,6 @@ namespace SF21
           return "繰り返し命令の位置関係が間違っております。プログラムを確認して下さい。";
         if (str1 == "-4")
           return "変数x,yを使った条件分岐命令は事前に変数に代入する命令が必要です。プログラムを確認して下さい。";
-        this.SubRoutineList.RemoveAt(0);
       }
       return str1;
     }
@@ -524,7 +530,8 @@ namespace SF21
       }
       catch
       {
-        this.Jikko_Flag = false;
+        this.PlayCloseBtn_Click(sender, e);
+        MessageBox.Show("プログラムの実行に失敗しました。", "エラー", MessageBoxButtons.OK);
       }
     }
 
@@ -738,14 +745,9 @@ namespace SF21
         return;
       this.Save_List.Add("SEND");
       List<string> DataList = this.Create_Data_List();
-      foreach (string str in DataList)
-      {
-        if (str == "240" || str == "250")
-        {
-        }
-        else
-          this.Save_List.Add(str);
-      }
+      // Only the first and last values, the 240 and 250 frame, are left out.
+      for (int index = 1; index < DataList.Count - 1; ++index)
+        this.Save_List.Add(DataList[index]);
     }
 
     private void Save_File(List<string> DataList)

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using StandInDevice;
 using Xunit;
 
@@ -33,11 +35,36 @@ namespace SF21.Tests
                     FroAccess.Raise(fro.Get<System.Windows.Forms.Button>("PlayCloseBtn"), "OnClick", EventArgs.Empty);
                     Assert.True(fro.Get<System.Windows.Forms.Button>("Playbtn").Enabled);
                     Assert.False(fro.Get<bool>("Jikko_Flag"));
+
+                    // unplugged after two bytes of the transfer, and again before the run command
+                    MyDevice.DeviceList = new UnpluggedDeviceList(4);
+                    Assert.Equal("エラー", FroAccess.Answer(() => fro.Call("プログラム転送ToolStripMenuItem_Click", null, EventArgs.Empty)));
+                    Assert.True(fro.Get<System.Windows.Forms.Button>("SendBtn").Enabled);
+                    MyDevice.DeviceList = new UnpluggedDeviceList(2);
+                    Assert.Equal("エラー", FroAccess.Answer(() => fro.Call("プログラム実行ToolStripMenuItem_Click", null, EventArgs.Empty)));
+                    Assert.True(fro.Get<System.Windows.Forms.Button>("Playbtn").Enabled);
+                    Assert.False(fro.Get<bool>("Jikko_Flag"));
                 }
             }
             finally
             {
                 MyDevice.DeviceList = null;
+            }
+        }
+
+        // The stand-in SF-21, found by the first lookups only, as if it were then unplugged.
+        class UnpluggedDeviceList : StandInDeviceList
+        {
+            private int lookups;
+
+            public UnpluggedDeviceList(int lookups)
+            {
+                this.lookups = lookups;
+            }
+
+            public override IEnumerable<HidSharp.Device> GetAllDevices()
+            {
+                return lookups-- > 0 ? base.GetAllDevices() : new HidSharp.Device[0];
             }
         }
 
@@ -65,6 +92,16 @@ namespace SF21.Tests
 
                 fro.Put(0, 0, null, null, null, null);
                 Assert.Equal("-2", fro.Call("Program_Check", 0));
+
+                // a subroutine that calls itself is checked once, and the check ends
+                fro.Put(0, 0, "start", "2", "", "0,0,0,0,0,0");
+                fro.Put(0, 2, "routine", "1", "", "0,1,0,0,0,0");
+                fro.Put(1, 0, "start", "1", "", "0,0,0,0,0,0");
+                fro.Put(1, 1, "routine", "2", "", "0,1,0,0,0,0");
+                fro.Put(1, 2, "end", "", "", "0,0,0,0,0,0");
+                Task<object> check = Task.Run(() => fro.Call("Get_Error_St"));
+                Assert.True(check.Wait(10000));
+                Assert.Equal("0", check.Result);
             }
         }
 

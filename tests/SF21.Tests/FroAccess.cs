@@ -90,6 +90,24 @@ namespace SF21.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
+        // Runs an action that shows a message box, closes the box, and returns its title (null
+        // when none showed).
+        public static string Answer(Action action)
+        {
+            string title = null;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal) { title = form.Text; form.Close(); return; }
+                };
+                timer.Start();
+                action();
+            }
+            return title;
+        }
+
         public static string Demo(string name)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Demo", "fro", name + "(フロー).sf21");

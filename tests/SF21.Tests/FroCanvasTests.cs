@@ -39,7 +39,8 @@ namespace SF21.Tests
                 fro.Drop("0", 100, 0);
                 fro.Drop("8", 100, 100);
                 fro.Drop("7", 300, 200);
-                fro.Put(0, 1, "if", "", "2", "0,5,0,0,0,0");
+                fro.Put(0, 1, "if", "", "", "0,5,0,0,0,0");
+                fro.Gesture(1, 110, 30, 150, 100);
                 fro.Set("Drag_No", "2");
                 FroAccess.Raise(fro.Block(1), "OnDragDrop", new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Assert.Equal("full_time", fro.Info(0, 1, "Command_Name"));
@@ -126,6 +127,11 @@ namespace SF21.Tests
                 Assert.Equal("3", fro.Info(0, 0, "Next_No"));
                 Assert.Equal("", fro.Info(0, 1, "Before_No"));
                 Assert.Equal("1,0", fro.Info(0, 3, "Before_No"));
+                // a link released inside its own block links nothing
+                fro.Gesture(3, 60, 50, 0, -20);
+                fro.Gesture(1, 110, 30, -20, 0);
+                Assert.Null(fro.Info(0, 3, "Next_No"));
+                Assert.Equal("3", fro.Info(0, 1, "Next_No2"));
                 // a plain drag moves the block
                 fro.Gesture(2, 60, 30, 40, 10);
                 Assert.Equal(140, fro.Info(0, 2, "x"));

@@ -30,9 +30,14 @@ namespace SF21.Tests
                 using (Fro fro = new Fro())
                 {
                     fro.Call("Read_File", FroAccess.Demo("demo3"));
-                    fro.Put(0, 4, "full_conti", "5", "", "0,3,0,0,0,0");
+                    fro.Put(0, 4, "full_conti", "5", "", "0,240,0,0,0,0");
                     MyConst.SubTitle[0] = "保存";
                     fro.Call("Create_Save_List");
+                    // the SEND section leaves out only the 240 and 250 frame
+                    List<string> list = fro.Get<List<string>>("Save_List");
+                    List<string> data = (List<string>)fro.Call("Create_Data_List");
+                    Assert.Contains("240", data.GetRange(1, data.Count - 2));
+                    Assert.Equal(data.GetRange(1, data.Count - 2), list.Skip(list.IndexOf("SEND") + 1));
                     new File_Read_Write.File().File_Save(fro.Get<List<string>>("Save_List").ToArray(), path);
                     saved = Infos(fro);
                 }
